@@ -1,0 +1,11 @@
+using Cirrious.MvvmCross.Plugins.Messenger;
+
+namespace Connected.Core.EventMessaging
+{
+    public class ApiUnAuthenticatedMessage : MvxMessage
+    {
+        public ApiUnAuthenticatedMessage(object sender) : base(sender)
+        {
+        }
+    }
+}

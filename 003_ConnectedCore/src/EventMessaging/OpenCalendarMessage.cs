@@ -1,0 +1,11 @@
+using Cirrious.MvvmCross.Plugins.Messenger;
+
+namespace Connected.Core.EventMessaging
+{
+    public class OpenCalendarMessage : MvxMessage
+    {
+        public OpenCalendarMessage(object sender) : base(sender)
+        {
+        }
+    }
+}
