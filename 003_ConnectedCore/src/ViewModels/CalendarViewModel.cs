@@ -10,7 +10,6 @@ using Connected.Core.Models.CalendarItems;
 using Connected.Core.Services;
 using Connected.Core.Services.CalendarItems;
 using Connected.Core.Services.CalendarItems.Filters;
-using Connected.Core.Services.DailyMew.DailyMews;
 
 namespace Connected.Core.ViewModels
 {

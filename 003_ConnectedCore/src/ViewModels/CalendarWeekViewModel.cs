@@ -6,7 +6,6 @@ using Cirrious.MvvmCross.Plugins.Messenger;
 using Cirrious.MvvmCross.ViewModels;
 using Connected.Core.Helpers;
 using Connected.Core.Models.CalendarItems;
-using Connected.Core.Models.Entities;
 using Connected.Core.Services.CalendarItems;
 using Connected.Core.Services.CalendarItems.Filters;
 using System.Threading.Tasks;

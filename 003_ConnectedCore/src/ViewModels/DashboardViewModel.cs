@@ -61,8 +61,8 @@ namespace Connected.Core.ViewModels
         public override async void Start()
         {
             base.Start();
-            // Waits up to 15000 for the device id. The result is not used here.
-            var deviceId = await _deviceIdService.GetDeviceId(15000);
+            // Reads the device id. The result is not used here.
+            var deviceId = _deviceIdService.GetDeviceId();
         }
 
         private async void DirectLoginAuthenticate()

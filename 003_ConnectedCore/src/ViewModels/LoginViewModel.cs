@@ -5,7 +5,6 @@ using Acr.MvvmCross.Plugins.UserDialogs;
 using Cirrious.MvvmCross.Plugins.Messenger;
 using Cirrious.MvvmCross.ViewModels;
 using Connected.Core.Configurations;
-using Connected.Core.Extensions;
 using Connected.Core.Helpers;
 using Connected.Core.Messages;
 using Connected.Core.Models;
@@ -191,7 +190,7 @@ namespace Connected.Core.ViewModels
         public async void ToLoginCommandExecute()
         {
             // Clearing the back stack means back navigation cannot return to this screen.
-            ShowViewModelAndClearBackStack<LoginChoiceViewModel>();
+            ShowViewModelAndClearBackStack<LoginChoiceViewModel>(null);
         }
 
         #endregion PROPERTIES

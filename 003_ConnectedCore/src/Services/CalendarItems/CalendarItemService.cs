@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Cirrious.MvvmCross.Plugins.Messenger;
-using Acr.MvvmCross.Plugins.Network;
 using Newtonsoft.Json;
 using Connected.Core.Configurations;
 using Connected.Core.EventMessaging;

@@ -1,12 +1,10 @@
 using System;
 using System.Threading.Tasks;
 using Acr.MvvmCross.Plugins.DeviceInfo;
-using Acr.MvvmCross.Plugins.Network;
 using Connected.Core.Configurations;
 using Connected.Core.EventMessaging;
 using Connected.Core.Helpers;
 using Connected.Core.Models;
-using Connected.Core.Models.Downloads;
 using Connected.Core.Models.Messages;
 using Connected.Core.Services.Storage;
 using Cirrious.CrossCore;

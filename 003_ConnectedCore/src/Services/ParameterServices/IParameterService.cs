@@ -10,7 +10,7 @@ namespace Connected.Core.Services.ParameterServices
 		/// <summary>
 		/// Retrieves all brinenix parameters from the server
 		/// </summary>
-		Task<List<BrineNixParameter>> GetAllConnectedParameters();
+		Task<List<YouConnectParameter>> GetAllConnectedParameters();
 
 		/// <summary>
 		/// Returns a URL read from the parameters the server provides.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Acr.MvvmCross.Plugins.Network;
 using Connected.Core.Configurations;
 using Connected.Core.Helpers;
 using Connected.Core.Models.Parameters;

@@ -1,0 +1,7 @@
+namespace Connected.Core.Messages
+{
+    public class LoginViewOptions
+    {
+        public bool DirectLogin { get; set; }
+    }
+}

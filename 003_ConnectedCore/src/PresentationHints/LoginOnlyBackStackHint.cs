@@ -1,0 +1,8 @@
+using Cirrious.MvvmCross.ViewModels;
+
+namespace Connected.Core.PresentationHints
+{
+    public class LoginOnlyBackStackHint : MvxPresentationHint
+    {
+    }
+}
