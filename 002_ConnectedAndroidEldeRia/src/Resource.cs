@@ -213,6 +213,8 @@ namespace Connected.Android.EldeRia {
 			
 			public const int black = 2131099649;
 			
+			public const int pale_yellow = 2131099655;
+			
 			public const int text_color = 2131099654;
 			
 			public const int title_bar_color = 2131099653;
@@ -259,6 +261,8 @@ namespace Connected.Android.EldeRia {
 			
 			public const int icon = 2130837511;
 			
+			public const int icon_tandwiel = 2130837528;
+			
 			public const int information = 2130837512;
 			
 			public const int logo = 2130837513;
@@ -303,6 +307,8 @@ namespace Connected.Android.EldeRia {
 			
 			public const int Block = 2131230727;
 			
+			public const int CalendarView = 2131230793;
+			
 			public const int CustomerLogoDashboardBottomLarge = 2131230754;
 			
 			public const int CustomerLogoDashboardBottomSmall = 2131230753;
@@ -319,6 +325,8 @@ namespace Connected.Android.EldeRia {
 			
 			public const int None = 2131230729;
 			
+			public const int PageTitle = 2131230792;
+			
 			public const int Range = 2131230722;
 			
 			public const int RelativeLayout1 = 2131230730;
@@ -331,11 +339,29 @@ namespace Connected.Android.EldeRia {
 			
 			public const int Single = 2131230723;
 			
+			public const int SwipeRefreshLayout = 2131230794;
+			
+			public const int WebView = 2131230795;
+			
 			public const int Week = 2131230725;
 			
 			public const int Year = 2131230726;
 			
 			public const int activity_webview_textview_title = 2131230731;
+			
+			public const int bomenBig = 2131230796;
+			
+			public const int bomenSmall = 2131230797;
+			
+			public const int btn_calendar = 2131230798;
+			
+			public const int btn_deposit = 2131230799;
+			
+			public const int btn_info = 2131230800;
+			
+			public const int btn_messages = 2131230801;
+			
+			public const int btn_settings = 2131230802;
 			
 			public const int calander_item_duration = 2131230760;
 			
@@ -382,6 +408,8 @@ namespace Connected.Android.EldeRia {
 			public const int imageViewTitle = 2131230735;
 			
 			public const int linearLayout1 = 2131230742;
+			
+			public const int list = 2131230803;
 			
 			public const int loadingImage = 2131230768;
 			
@@ -444,6 +472,8 @@ namespace Connected.Android.EldeRia {
 			public const int textViewStatus = 2131230767;
 			
 			public const int titleWebImageView = 2131230782;
+			
+			public const int title_icon = 2131230804;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Cirrious.MvvmCross.Binding.Attributes;
 using Java.Lang;
 
 namespace Connected.Android.EldeRia.Views

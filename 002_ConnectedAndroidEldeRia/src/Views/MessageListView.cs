@@ -4,10 +4,8 @@ using Android.OS;
 using Android.Support.V4.Widget;
 using Android.Views;
 using Android.Widget;
-using Cirrious.CrossCore.Core;
 using Cirrious.MvvmCross.Binding.BindingContext;
 using Cirrious.MvvmCross.Binding.Droid.Views;
-using Connected.Android.Core.Extensions;
 using Connected.Core.ViewModels;
 
 namespace Connected.Android.EldeRia.Views

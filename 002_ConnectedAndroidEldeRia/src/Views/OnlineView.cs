@@ -24,24 +24,24 @@ namespace Connected.Android.EldeRia.Views
                 var webViewParameters = ((OnlineViewModel)ViewModel).WebViewParameters;
 
                 // When no icon type is given, the title icon is left unchanged.
-                if (webViewParameters.OptionalTitleIconType != TitleIconType.NotSpecified)
+                if (webViewParameters.OptionalTitleIconType != TitleIconType.Undefined)
                 {
                     var iconImage = FindViewById<ImageView>(Resource.Id.title_icon);
 
                     int resource;
                     switch (webViewParameters.OptionalTitleIconType)
                     {
-                        case (TitleIconType.Download):
-                            resource = Resource.Drawable.down_loadbutton_small;
+                        case (TitleIconType.Message):
+                            resource = Resource.Drawable.TitleIconMessage;
                             break;
-                        case (TitleIconType.Question):
-                            resource = Resource.Drawable.vraagteken_small;
+                        case (TitleIconType.Calendar):
+                            resource = Resource.Drawable.TitleIconCalendar;
                             break;
-                        case (TitleIconType.Settings):
-                            resource = Resource.Drawable.settings;
+                        case (TitleIconType.Information):
+                            resource = Resource.Drawable.TitleIconInfo;
                             break;
-                        case (TitleIconType.Warning):
-                            resource = Resource.Drawable.melding_small;
+                        case (TitleIconType.Deposit):
+                            resource = Resource.Drawable.TitleIconDeposit;
                             break;
                         default:
                             // Raised for a type that has no icon mapped, including any value added
