@@ -156,7 +156,7 @@ public class ConnectedApi
                 new Dictionary<string, object> { { field.ContainsKey(call) ? field[call] : "Response", sessionExpired } });
         }
         var answer = handle(_data["Accounts"].AsArray().First(a => (string)a["EmailAddress"] == emailAddress));
-        return Answer(call + " " + emailAddress + " device " + request["deviceID"], string.Join(" ", answer.Select(p => p.Key + "=" + (p.Value is Array ? ((Array)p.Value).Length + " items" : p.Value))), answer);
+        return Answer(call + " " + emailAddress + " device " + request["deviceID"] + (request["NewPushToken"] == null ? "" : " token " + request["NewPushToken"]), string.Join(" ", answer.Select(p => p.Key + "=" + (p.Value is Array ? ((Array)p.Value).Length + " items" : p.Value))), answer);
     }
 
     private Dictionary<string, object> WithDevice(JsonObject request, Func<Device, Dictionary<string, object>> handle)
