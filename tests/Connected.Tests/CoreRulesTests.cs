@@ -199,5 +199,22 @@ namespace Connected.Tests
             Assert.Equal("http://x/m/1", online.WebViewParameters.UrlToShow);
             Assert.Equal("Bericht", online.WebViewParameters.Title);
         }
+
+        [Fact]
+        public void DirectLoginFailureAlertsEachMessageAndClearsTheStoredAccount()
+        {
+            var fakes = new Fakes { SessionId = "s", Account = new UserAccount { EmailAddress = "direct@example.org" } };
+            fakes.Authenticate = (e, p) => new AuthenticationResponse { Errors = new List<string> { "Eerste", "Tweede" } };
+            Cirrious.CrossCore.Mvx.RegisterType<ILoginService, LoginService>();
+            var choice = (LoginChoiceViewModel)new MvxViewModelLoader().LoadViewModel(new MvxViewModelRequest(typeof(LoginChoiceViewModel), null, null, null));
+
+            choice.DirectLoginCommand.Execute();
+
+            Assert.Equal(new[] { "Eerste", "Tweede" }, fakes.Alerts);
+            Assert.Null(fakes.Account);
+            Assert.Null(fakes.SessionId);
+            Assert.Empty(fakes.Requests);
+            Assert.False(choice.ShowOverlay);
+        }
     }
 }

@@ -31,7 +31,7 @@ namespace Connected.Tests
     public class Fakes : IMvxViewDispatcher, ISecureStorageService, IAuthorizeTokenService, IAuthenticationService,
         IPushTokenService, IAppConfiguration, IDeviceIdService, IHardwareOSRetrieveService, IDeviceInfoService,
         IUpdateCheckCache, IUpdateCheckService, IMvxWebBrowserTask, IUserDialogService, IApiConfigurationCacheService,
-        ICalendarItemService, IMessageDataService
+        ICalendarItemService, IMessageDataService, IParameterCacheService
     {
         public readonly List<MvxViewModelRequest> Requests = new List<MvxViewModelRequest>();
         public readonly List<string> Alerts = new List<string>();
@@ -96,5 +96,12 @@ namespace Connected.Tests
 
         public Task<List<CalendarItem>> GetCalendarItems(int month, int year) { CalendarCalls++; return Task.FromResult(CalendarItems(month, year)); }
         public Task<List<Message>> GetMessages(int skip, int take) { return Task.FromResult(Messages.Skip(skip).Take(take).ToList()); }
+
+        public void ClearCache() { }
+        public Task<string> GetInformationUrlParameterCached() { return Task.FromResult<string>(null); }
+        public Task<string> GetDepositDayUrlParameterCached() { return Task.FromResult<string>(null); }
+        public event EventHandler<EventArgs> StartLoadingData;
+        public event EventHandler<EventArgs> FinishedLoadingData;
+        public bool ApiConfigurationLoaded { get; set; }
     }
 }
