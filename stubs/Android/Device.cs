@@ -34,6 +34,9 @@ namespace Android.App
         public static readonly List<ProgressDialog> ProgressDialogs = new List<ProgressDialog>();
         private static readonly Dictionary<string, Dictionary<string, object>> Preferences = new Dictionary<string, Dictionary<string, object>>();
 
+        private static XElement _manifest;
+        private static Type _resource;
+
         public static Assembly AppAssembly { get; private set; }
         public static bool SetupDone { get; set; }
 
@@ -44,7 +47,7 @@ namespace Android.App
 
         public static XElement Manifest
         {
-            get { return XDocument.Load(Path.Combine(AppDirectory, "Properties", "AndroidManifest.xml")).Root; }
+            get { return _manifest ?? (_manifest = XDocument.Load(Path.Combine(AppDirectory, "Properties", "AndroidManifest.xml")).Root); }
         }
 
         public static Activity Top
@@ -58,6 +61,8 @@ namespace Android.App
         public static void Launch(Type launcherActivity)
         {
             AppAssembly = launcherActivity.Assembly;
+            _manifest = null;
+            _resource = AppAssembly.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType("Layout") != null);
             SetupDone = false;
             Activities.Clear();
             SentIntents.Clear();
@@ -181,8 +186,7 @@ namespace Android.App
 
         private static IEnumerable<FieldInfo> ResourceFields(string kind)
         {
-            var resource = AppAssembly.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType("Layout") != null);
-            return resource.GetNestedType(kind).GetFields(BindingFlags.Public | BindingFlags.Static);
+            return _resource.GetNestedType(kind).GetFields(BindingFlags.Public | BindingFlags.Static);
         }
     }
 }
