@@ -111,7 +111,7 @@ namespace Android.App
             Device.ProgressDialogs.Add(this);
         }
 
-        public void Hide()
+        public void Dismiss()
         {
             Device.ProgressDialogs.Remove(this);
         }

@@ -241,9 +241,19 @@ namespace Connected.Tests
         {
             Start();
             string token = null;
-            _host.Invoke(() => token = Mvx.Resolve<ISecureStorageService>().GetPushToken());
+            bool stillNeedsUpdate = false;
+            _host.Invoke(() =>
+            {
+                var storage = Mvx.Resolve<ISecureStorageService>();
+                bool isUpdated;
+                token = storage.GetPushToken();
+                storage.SetPushTokenNeedsUpdateToApi(true);
+                storage.SetNewPushToken(token, out isUpdated);
+                stillNeedsUpdate = storage.GetPushTokenNeedsUpdateToApi();
+            });
 
             Assert.StartsWith("APA91b", token);
+            Assert.True(stillNeedsUpdate);
             AssertLogged("UpdatePushToken elderia@example.org device ");
             Assert.Contains(_app.Api.Log, l => l.Contains(" token " + token + ": Success=True"));
         }

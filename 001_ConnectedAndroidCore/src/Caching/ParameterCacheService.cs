@@ -97,31 +97,39 @@ namespace Connected.Android.Core.Caching
             if (StartLoadingData != null)
                 StartLoadingData(this, new EventArgs());
 
-            // Exceptions from the service propagate; FinishedLoadingData is then never raised
-            // after StartLoadingData.
-            var allConnectedParameters = await _parameterService.GetAllConnectedParameters();
+            try
+            {
+                var allConnectedParameters = await _parameterService.GetAllConnectedParameters();
 
-            var contactParameter =
-               allConnectedParameters.SingleOrDefault(
-                   x => String.Equals(x.ParameterName, "ContactDetailsUrl", StringComparison.OrdinalIgnoreCase));
+                // A failed call gives null; the cached values stay as they are.
+                if (allConnectedParameters == null)
+                    return false;
 
-
-            // A missing parameter leaves any earlier cached value untouched.
-            if (contactParameter != null)
-                SetParameterCached(InformationUrlParameterCacheKey, contactParameter.ParameterValue);
-
-            var depositDayParameter =
-                allConnectedParameters.SingleOrDefault(
-                    x => String.Equals(x.ParameterName, "DepositDaysUrl", StringComparison.OrdinalIgnoreCase));
+                var contactParameter =
+                   allConnectedParameters.SingleOrDefault(
+                       x => String.Equals(x.ParameterName, "ContactDetailsUrl", StringComparison.OrdinalIgnoreCase));
 
 
-            if (depositDayParameter != null)
-                SetParameterCached(DepositDayUrlParameterCacheKey, depositDayParameter.ParameterValue);
+                // A missing parameter leaves any earlier cached value untouched.
+                if (contactParameter != null)
+                    SetParameterCached(InformationUrlParameterCacheKey, contactParameter.ParameterValue);
 
-            if (FinishedLoadingData != null)
-                FinishedLoadingData(this, new EventArgs());
+                var depositDayParameter =
+                    allConnectedParameters.SingleOrDefault(
+                        x => String.Equals(x.ParameterName, "DepositDaysUrl", StringComparison.OrdinalIgnoreCase));
 
-            // Always true when it returns; a failed load surfaces as an exception instead.
+
+                if (depositDayParameter != null)
+                    SetParameterCached(DepositDayUrlParameterCacheKey, depositDayParameter.ParameterValue);
+            }
+            finally
+            {
+                // Raised also when the load fails or throws, so a loading state always ends.
+                if (FinishedLoadingData != null)
+                    FinishedLoadingData(this, new EventArgs());
+            }
+
+            // True once the parameters were read; a failed call gives false.
             return true;
         }
 

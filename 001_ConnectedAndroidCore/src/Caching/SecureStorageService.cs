@@ -98,9 +98,10 @@ namespace Connected.Android.Core.Caching
                 isUpdated = false;
             }
 
-            // Always rewrites the needs-update flag, so an unchanged token clears a pending true
-            // flag.
-            protectedData.Protect(PushTokenNeedsUpdateCacheKey, isUpdated.ToString());
+            // Only a new token sets the needs-update flag; an unchanged token leaves a pending
+            // true flag for the next send.
+            if (isUpdated)
+                protectedData.Protect(PushTokenNeedsUpdateCacheKey, isUpdated.ToString());
         }
 
         public string GetPushToken()

@@ -30,9 +30,9 @@ namespace Connected.Android.Helpers
                     }
                     _dialog.Show();
                 } else {
-                    _dialog.Hide();
-                    // Dropping the dialog lets the next show build a fresh one with the current
-                    // message.
+                    // Dismissed, not only hidden, so its window is released before the reference
+                    // is dropped; the next show builds a fresh one with the current message.
+                    _dialog.Dismiss();
                     _dialog = null;
                 }
             }
