@@ -42,6 +42,10 @@ namespace Connected.Core
             var config = Mvx.Resolve<IAppConfiguration>();
             var securestorage = Mvx.Resolve<ISecureStorageService>();
 
+            // The preset account is stored only when none is, so a user's own account stays.
+            UserAccount storedUserAccount;
+            if (securestorage.TryGetUserAccount(out storedUserAccount) && storedUserAccount != null) return;
+
             securestorage.SetUserAccount(new UserAccount
             {
                 EmailAddress = config.DirectLoginUsername,

@@ -27,12 +27,12 @@ namespace Connected.Tests
         [Fact]
         public void CalendarFilterKeepsItemsOverlappingTheDayRange()
         {
-            var items = new List<CalendarItem> { Item(1, 3, 4), Item(2, 1, 4), Item(3, 4, 9), Item(4, 1, 9), Item(5, 1, 2), Item(6, 6, 7) };
+            var items = new List<CalendarItem> { Item(1, 3, 4), Item(2, 1, 4), Item(3, 4, 9), Item(4, 1, 9), Item(5, 1, 2), Item(6, 6, 7), Item(7, 5, 9) };
 
             var week = items.WithDateBetween(new DateTime(2026, 3, 3, 15, 0, 0), new DateTime(2026, 3, 5));
             var day = items.WithDateBetween(new DateTime(2026, 3, 2), new DateTime(2026, 3, 2));
 
-            Assert.Equal(new[] { 1, 2, 3, 4 }, week.Select(x => x.Id));
+            Assert.Equal(new[] { 1, 2, 3, 4, 7 }, week.Select(x => x.Id));
             Assert.Equal(new[] { 2, 4, 5 }, day.Select(x => x.Id));
         }
 
@@ -67,6 +67,12 @@ namespace Connected.Tests
             Assert.Empty(await repository.GetCalendarItemsForMonth(2026, 3));
             await repository.GetCalendarItemsForMonth(2026, 3);
             Assert.Equal(2, fakes.CalendarCalls);
+
+            var loading = new List<bool>();
+            repository.RequestPending += (sender, e) => loading.Add(e.IsLoading);
+            fakes.CalendarItems = (m, y) => { throw new System.Net.Http.HttpRequestException(); };
+            await Assert.ThrowsAsync<System.Net.Http.HttpRequestException>(() => repository.GetCalendarItemsForMonth(2026, 3));
+            Assert.Equal(new[] { true, false }, loading);
         }
 
         private static LoginService LoginService(Fakes fakes)
@@ -198,6 +204,29 @@ namespace Connected.Tests
             Assert.Equal(typeof(DashboardViewModel), fakes.Requests.First().ViewModelType);
             Assert.Equal("http://x/m/1", online.WebViewParameters.UrlToShow);
             Assert.Equal("Bericht", online.WebViewParameters.Title);
+        }
+
+        private class Navigating : BaseMvxViewModel
+        {
+            public Navigating(Fakes fakes) : base(fakes, Cirrious.CrossCore.Mvx.Resolve<Cirrious.MvvmCross.Plugins.Messenger.IMvxMessenger>())
+            {
+            }
+
+            public void ClearBackStack(object parameters) { ShowViewModelAndClearBackStack<OnlineViewModel>(parameters); }
+            public void LoginOnlyBackStack(object parameters) { MyCustomRediFuckingRect<OnlineViewModel>(parameters); }
+        }
+
+        [Fact]
+        public void BackStackNavigationHandsOnItsParameters()
+        {
+            var fakes = new Fakes();
+            var parameters = new WebViewParameters("http://x/m/1", "Bericht");
+
+            new Navigating(fakes).ClearBackStack(parameters);
+            new Navigating(fakes).LoginOnlyBackStack(parameters);
+
+            Assert.Equal(2, fakes.Requests.Count);
+            Assert.All(fakes.Requests, r => Assert.Same(parameters, r.ParameterObject));
         }
 
         [Fact]

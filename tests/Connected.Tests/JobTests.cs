@@ -196,6 +196,10 @@ namespace Connected.Tests
             {
                 _app.StartApiAgain();
             }
+            _host.Run("ok");
+            _host.Run("ok");
+            _host.Run("toggle tconf_toggle_push");
+            AssertLogged("ManageAccount elderia@example.org");
         }
 
         [Fact]
@@ -233,7 +237,7 @@ namespace Connected.Tests
             _host.Run("type login_screen_email_field jan@example.org");
             _host.Run("type login_screen_password_field Welkom01");
             Assert.StartsWith("== DashboardView", _host.Run("tap login_screen_login_btn"));
-            AssertLogged("AuthenticateUser jan@example.org: AuthenticationSuccesfull");
+            Assert.Equal("AuthenticateUser jan@example.org: AuthenticationSuccesfull", _app.Api.Log.Last(l => l.StartsWith("AuthenticateUser")));
         }
 
         [Fact]
@@ -280,6 +284,7 @@ namespace Connected.Tests
             bool deleted = false, unknown = false;
             CalendarWeekViewModel week = null;
             CalendarItemViewModel item = null;
+            System.Collections.Generic.List<CalendarItem> month = null;
             var monthEnd = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1).AddDays(-1);
 
             _host.Invoke(async () =>
@@ -289,6 +294,7 @@ namespace Connected.Tests
                 var loader = new MvxViewModelLoader();
                 week = (CalendarWeekViewModel)loader.LoadViewModel(new MvxViewModelRequest(typeof(CalendarWeekViewModel), new WeekNavigationRequest { DateTime = monthEnd }, null, null));
                 item = (CalendarItemViewModel)loader.LoadViewModel(new MvxViewModelRequest(typeof(CalendarItemViewModel), new CalendarItem { Id = 4 }, null, null));
+                month = await Mvx.Resolve<Connected.Core.Services.CalendarItems.ICalendarItemCachedRepositoryService>().GetCalendarItemsForMonth(monthEnd.Year, monthEnd.Month);
             });
 
             Assert.True(deleted);
@@ -297,11 +303,24 @@ namespace Connected.Tests
             _host.Run("back");
             Assert.DoesNotContain("bijeenkomst 25", _host.Run("tap btn_messages"));
             Assert.Equal(DayOfWeek.Monday, week.FirstDayInWeek.DayOfWeek);
-            Assert.Equal(week.FirstDayInWeek.AddDays(7), week.LastDayInWeek);
+            Assert.Equal(week.FirstDayInWeek.AddDays(6), week.LastDayInWeek);
             Assert.Equal(new[] { 4 }, week.CalendarItemsForSelectedWeek.Select(x => x.Id));
             Assert.Equal(new[] { 4 }, week.CalendarItemsForSelectedDate.Select(x => x.Id));
+            Assert.All(month, x => Assert.True(x.StartEventDate < monthEnd.AddDays(1)));
             Assert.Equal("Cursusweek", item.Title);
             Assert.Equal("van 09:00 tot 16:00", item.SubTitle2);
+
+            bool offline = true;
+            _app.StopApi();
+            try
+            {
+                _host.Invoke(async () => offline = await Mvx.Resolve<IDeleteMessageService>().DeleteMessage(24));
+            }
+            finally
+            {
+                _app.StartApiAgain();
+            }
+            Assert.False(offline);
         }
     }
 }

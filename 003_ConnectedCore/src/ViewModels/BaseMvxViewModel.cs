@@ -168,9 +168,7 @@ namespace Connected.Core.ViewModels
             IMvxBundle presentationBundle = null,
             MvxRequestedBy requestedBy = null) where TViewModel : BaseMvxViewModel
         {
-            // The parameter object, presentation bundle and requester are not passed on; the
-            // target opens without parameters.
-            ShowViewModel<TViewModel>((IMvxBundle)null, null, null);
+            ShowViewModel<TViewModel>(parameterValuesObject, presentationBundle, requestedBy);
             // The hint is sent after navigation so the back stack is cleared behind the newly
             // shown view.
             ChangePresentation(new ClearNavBackStackHint());
@@ -182,7 +180,7 @@ namespace Connected.Core.ViewModels
      IMvxBundle presentationBundle = null,
      MvxRequestedBy requestedBy = null) where TViewModel : BaseMvxViewModel
         {
-            ShowViewModel<TViewModel>((IMvxBundle)null, null, null);
+            ShowViewModel<TViewModel>(parameterValuesObject, presentationBundle, requestedBy);
             // Same navigation as above, but the hint reduces the back stack to the login view
             // instead of clearing it.
             ChangePresentation(new LoginOnlyBackStackHint());

@@ -51,9 +51,9 @@ namespace Connected.Core.ViewModels
         {
             DateToShow = date;
             FirstDayInWeek = DateTimeHelper.GetStartDayOfWeek(DateToShow);
-            // The range is eight calendar days, because WithDateBetween(DateToShow, DateToShow)
-            // selects a single day. Example: a week that starts on Monday 2nd ends on Monday 9th.
-            LastDayInWeek = FirstDayInWeek.AddDays(7);
+            // The range is seven calendar days, because WithDateBetween includes its until day.
+            // Example: a week that starts on Monday 2nd ends on Sunday 8th.
+            LastDayInWeek = FirstDayInWeek.AddDays(6);
         }
 
 
@@ -149,7 +149,8 @@ namespace Connected.Core.ViewModels
             var ci = await _calendarItemCachedRepositoryService.GetCalendarItemsForMonth(FirstDayInWeek.Year,
                 FirstDayInWeek.Month);
             //we need to get the next month if the dateselected + 7 is next month as well
-            var primaryMonthItems = ci;
+            // A copy, so the next month's items below are not added to the cached month list.
+            var primaryMonthItems = ci.ToList();
             List<CalendarItem> optionalNextMonthItems = new List<CalendarItem>();
             // A week that starts on 28 March ends on 4 April, so April has to be loaded too. This
             // only compares months, so a week from December into January gets the next year from

@@ -68,11 +68,12 @@ namespace Connected.Core.ViewModels
         private async void DirectLoginAuthenticate()
         {
             var loginService = Mvx.Resolve<ILoginService>();
-            var loginResponse = await loginService.DirectLogin();
+            // The stored account: the preset one from the app start, or the user's own.
+            var loginSucceeded = await loginService.TryLoginWithStoredCredentials();
 
             // A failed silent login leaves the messages and calendar tiles disabled and asks
             // listeners to show the login again.
-            if (!loginResponse.Success)
+            if (!loginSucceeded)
             {
                 MvxMessenger.Publish(new ReAuthenticateMessage(this));
                 return;

@@ -83,6 +83,11 @@ namespace Connected.Core.ViewModels
                 // user chose.
                 PushEnabled = accountResult.EnablePush;
             }
+            else
+            {
+                // No answer to assign, so the next user toggle is sent again.
+                _skipPushUpdateCall = false;
+            }
             ShowOverlay = false;
         }
         #endregion

@@ -84,7 +84,9 @@ namespace Connected.Core.Services.CalendarItems
 
                 var calendarResult = await GetCalendarItemsForMonth(year, month);
 
-                AddCalendarItems(month, year, calendarResult);
+                // Only a month that the fetch cached is stored again; a failed fetch stays uncached.
+                if (ContainsKey(key))
+                    AddCalendarItems(month, year, calendarResult);
 
                 if (RequestPending != null)
                 {
@@ -112,17 +114,24 @@ namespace Connected.Core.Services.CalendarItems
                 RequestPending(this, new ShowLoaderEvent(true));
             }
 
-            var response = await _calendarItemService.GetCalendarItems(month, year);
-
-            // A null result is not cached, so the next call for this month fetches again.
-            if (response != null)
+            List<CalendarItem> response;
+            try
             {
-                AddCalendarItems(month, year, response);
+                response = await _calendarItemService.GetCalendarItems(month, year);
+
+                // A null result is not cached, so the next call for this month fetches again.
+                if (response != null)
+                {
+                    AddCalendarItems(month, year, response);
+                }
             }
-
-            if (RequestPending != null)
+            finally
             {
-                RequestPending(this, new ShowLoaderEvent(false));
+                // Also when the fetch throws, so the loader is always hidden again.
+                if (RequestPending != null)
+                {
+                    RequestPending(this, new ShowLoaderEvent(false));
+                }
             }
 
             // Callers never receive null from this method.

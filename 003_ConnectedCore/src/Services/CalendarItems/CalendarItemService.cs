@@ -81,7 +81,7 @@ namespace Connected.Core.Services.CalendarItems
 
                     if (reAuthenticationResponse.Success)
                     {
-                        var calendarItemsResult = await GetCalendarItems(month, year);
+                        var calendarItemsResult = await GetCalendarItems(month, year, retryCount + 1);
 
                         return calendarItemsResult;
                     }

@@ -54,9 +54,9 @@ namespace Connected.Core.Services.Messages
                 userName = "",
             };
            
-            // The result of the call is read without a null check, so a null response would throw
-            // here.
+            // A failed call gives null and counts as not deleted.
             var response =  await PostAsync<DeleteMessageResponse>( ApiConfiguration.MessageServiceDeleteMessageUrl, request );
+            if ( response == null ) return false;
             // Only SessionExpired counts as failure; any other response value is reported as a
             // successful delete.
             if ( response.DeleteMessageResponseEnum == DeleteMessageResponseEnum.SessionExpired )

@@ -19,7 +19,7 @@ namespace Connected.Core.Services.CalendarItems.Filters
             // passes only through the third clause.
             return qry.Where(c => (c.StartEventDate.Date >= filterFrom && c.EndEventDate.Date <= filterUntil) ||
              (c.StartEventDate.Date <= filterFrom && c.EndEventDate.Date <= filterUntil && c.EndEventDate >= filterFrom) ||
-             (c.StartEventDate.Date >= filterFrom && c.StartEventDate.Date < filterUntil && c.EndEventDate.Date >= filterUntil) ||
+             (c.StartEventDate.Date >= filterFrom && c.StartEventDate.Date <= filterUntil && c.EndEventDate.Date >= filterUntil) ||
              (c.StartEventDate.Date <= filterFrom && c.EndEventDate.Date >= filterUntil)
             ).ToList();
         }
