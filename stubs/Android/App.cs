@@ -73,9 +73,14 @@ namespace Android.App
             Finish();
         }
 
+        protected virtual void OnDestroy()
+        {
+        }
+
         public void Finish()
         {
             Device.Activities.Remove(this);
+            OnDestroy();
         }
     }
 

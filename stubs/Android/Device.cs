@@ -100,11 +100,11 @@ namespace Android.App
             {
                 if ((intent.Flags & (ActivityFlags.ClearTask | ActivityFlags.NewTask)) == (ActivityFlags.ClearTask | ActivityFlags.NewTask))
                 {
-                    Activities.Clear();
+                    Activities.ToList().ForEach(a => a.Finish());
                 }
                 else if (Top != null && Top.GetType().GetCustomAttribute<ActivityAttribute>().NoHistory)
                 {
-                    Activities.Remove(Top);
+                    Top.Finish();
                 }
                 var activity = (Activity)Activator.CreateInstance(intent.ComponentType);
                 activity.Intent = intent;

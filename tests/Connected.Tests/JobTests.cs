@@ -122,6 +122,14 @@ namespace Connected.Tests
             Assert.Contains("event \"Cursusweek\"", screen);
             Assert.DoesNotContain("Spreekuur", screen.Split(new[] { "list" }, 2, StringSplitOptions.None)[0]);
 
+            _host.Invoke(() =>
+            {
+                var calendar = global::Android.App.Device.Top.FindViewById<Com.Telerik.Widget.Calendar.RadCalendarView>(Connected.Android.EldeRia.Resource.Id.CalendarView);
+                calendar.ChangeDisplayDate(new DateTimeOffset(today.AddMonths(2)).ToUnixTimeMilliseconds());
+                calendar.ChangeDisplayDate(new DateTimeOffset(today).ToUnixTimeMilliseconds());
+            });
+            Assert.Contains("event \"Spreekuur\" " + today.ToString("yyyy-MM-dd"), _host.Run("screen"));
+
             Assert.Contains("[0] \"Uitstapje\" \"Station\" \"09:00 - 17:00\"", _host.Run("day CalendarView " + next.ToString("yyyy-MM-09")));
             screen = _host.Run("item list 0");
             Assert.Contains("image=TitleIconCalendar", screen);

@@ -26,6 +26,7 @@ namespace Connected.Android.EldeRia.Views
     public class CalendarView : BratezaBaseMvxActivity
     {
         private bool _isLoadingDates = false;
+        private DateTime _monthToLoad;
 
         /// <summary>
         /// Narrows the base ViewModel to the calendar view model; the cast throws if a different
@@ -142,53 +143,63 @@ namespace Connected.Android.EldeRia.Views
         }
 
         /// <summary>
-        /// Returns false without loading when another load is still running. If the view model call
-        /// throws, the flag stays set and every later load is skipped.
+        /// Returns false without loading when another load is still running; that load then loads
+        /// the month asked for last.
         /// </summary>
         private async Task<bool> LoadCalendarItemsForMonthCalendar(DateTime dateTime)
         {
+            _monthToLoad = dateTime;
             if (_isLoadingDates == false)
             {
                 _isLoadingDates = true;
 
-                var calendarItems = await ViewModel.GetCalendarItemsForEntireMonth(dateTime);
-
-                // Convert returned CalendarItems to telerik events
-                Events = new List<Event>();
-
-                foreach (var item in calendarItems)
+                try
                 {
-                    var allDay = item.IsAllDayEvent;
+                    var calendarItems = await ViewModel.GetCalendarItemsForEntireMonth(dateTime);
 
-                    var eventStartDate = item.StartEventDate;
-                    var eventEndDate = item.EndEventDate;
+                    // Convert returned CalendarItems to telerik events
+                    Events = new List<Event>();
 
-                    // build gregorian date objects
-                    var startEventJava = new GregorianCalendar(eventStartDate.Year, eventStartDate.Month - 1, eventStartDate.Day, eventStartDate.Hour, eventStartDate.Minute);
-                    var startEventMilliseconds = startEventJava.TimeInMillis;
+                    foreach (var item in calendarItems)
+                    {
+                        var allDay = item.IsAllDayEvent;
 
-                    // All-day items get 24 hours added to their end so the event covers the whole
-                    // day; an end at 1 May 00:00 becomes 2 May 00:00.
-                    if (allDay)
-                        eventEndDate = eventEndDate.AddHours(24.0D);
+                        var eventStartDate = item.StartEventDate;
+                        var eventEndDate = item.EndEventDate;
 
-                    var endEventJava = new GregorianCalendar(eventEndDate.Year, eventEndDate.Month - 1, eventEndDate.Day, eventEndDate.Hour, eventEndDate.Minute);
-                    var endEventMilliseconds = endEventJava.TimeInMillis;
+                        // build gregorian date objects
+                        var startEventJava = new GregorianCalendar(eventStartDate.Year, eventStartDate.Month - 1, eventStartDate.Day, eventStartDate.Hour, eventStartDate.Minute);
+                        var startEventMilliseconds = startEventJava.TimeInMillis;
 
-                    var evnt = new Event(item.Title, startEventMilliseconds, endEventMilliseconds)
-                                   {
-                                       EventColor = Color.ParseColor(ColorHelper.AppendHex(item.Color_Hex))
-                                   };
+                        // All-day items get 24 hours added to their end so the event covers the whole
+                        // day; an end at 1 May 00:00 becomes 2 May 00:00.
+                        if (allDay)
+                            eventEndDate = eventEndDate.AddHours(24.0D);
 
-                    Events.Add(evnt);
+                        var endEventJava = new GregorianCalendar(eventEndDate.Year, eventEndDate.Month - 1, eventEndDate.Day, eventEndDate.Hour, eventEndDate.Minute);
+                        var endEventMilliseconds = endEventJava.TimeInMillis;
+
+                        var evnt = new Event(item.Title, startEventMilliseconds, endEventMilliseconds)
+                                       {
+                                           EventColor = Color.ParseColor(ColorHelper.AppendHex(item.Color_Hex))
+                                       };
+
+                        Events.Add(evnt);
+                    }
+
+                    // Set the events
+                    var calendarView = FindViewById<RadCalendarView>(Resource.Id.CalendarView);
+                    // Replaces the whole event set, so events from the previous month are dropped.
+                    calendarView.EventAdapter.Events = Events;
+                }
+                finally
+                {
+                    _isLoadingDates = false;
                 }
 
-                // Set the events
-                var calendarView = FindViewById<RadCalendarView>(Resource.Id.CalendarView);
-                // Replaces the whole event set, so events from the previous month are dropped.
-                calendarView.EventAdapter.Events = Events;
-
-                _isLoadingDates = false;
+                // A month swiped to while this one loaded is loaded now.
+                if (_monthToLoad != dateTime)
+                    return await LoadCalendarItemsForMonthCalendar(_monthToLoad);
 
                 return true;
             }

@@ -50,6 +50,13 @@ namespace Connected.Android.EldeRia.Views
             }
         }
 
+        protected override void OnDestroy()
+        {
+            // The view model can outlive this activity, so it lets go of the handler here.
+            ((DashboardViewModel)ViewModel).PropertyChanged -= VmOnPropertyChanged;
+            base.OnDestroy();
+        }
+
         private int ConvertPixelsToDp(float pixelValue)
         {
             // Divides by the screen density; at density 2.0, 300 px becomes 150 dp, and the
