@@ -72,7 +72,7 @@ namespace Connected.Tests
         public Task ProcessNewReceivedPushToken(string deviceTokenString) { return Task.CompletedTask; }
         public Task UpdatePushToken() { PushTokenUpdates++; return Task.CompletedTask; }
 
-        public int AppId1 { get { return 7; } }
+        public int AppId { get { return 7; } }
         public string ApplicationName { get { return "EldeRia"; } }
         public string DirectLoginUsername { get { return "direct@example.org"; } }
         public string DirectLoginPassword { get { return "direct"; } }

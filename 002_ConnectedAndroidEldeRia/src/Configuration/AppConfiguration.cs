@@ -8,7 +8,7 @@ namespace Connected.Android.EldeRia.Configuration
     /// </summary>
     public class AppConfiguration : IAppConfiguration
     {
-        public int AppId1
+        public int AppId
         {
             get { return 1; }
         }

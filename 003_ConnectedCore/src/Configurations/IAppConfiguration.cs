@@ -7,7 +7,7 @@ namespace Connected.Core.Configurations
 	/// </summary>
 	public interface IAppConfiguration
 	{
-		int AppId1 { get; }
+		int AppId { get; }
 		string ApplicationName { get; }
 
 		/// <summary>

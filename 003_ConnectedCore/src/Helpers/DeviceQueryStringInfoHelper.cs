@@ -24,7 +24,7 @@ namespace Connected.Core.Helpers
                 Uri.EscapeDataString(deviceIdService.GetDeviceName()),
                 Uri.EscapeDataString(deviceIdService.GetDeviceOsVersion()),
                 Uri.EscapeDataString(hardwareOsRetrieveService.GetDeviceTag()),
-                appConfiguration.AppId1,
+                appConfiguration.AppId,
                 Uri.EscapeDataString(deviceInfoService.AppVersion));
 
             return url + (url.Contains("?") ? "&" : "?") + queryString;

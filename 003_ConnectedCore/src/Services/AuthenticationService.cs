@@ -25,7 +25,7 @@ namespace Connected.Core.Services
                 password = password,
                 deviceID = _deviceIdService.GetDeviceId(),
                 deviceTag = _hardwareOsRetrieveService.GetDeviceTag(),
-                appid = _appConfiguration.AppId1
+                appid = _appConfiguration.AppId
             };
 
             return await PostAsync<AuthenticationResponse>(ApiConfiguration.AuthenticationServiceUrl, request);

@@ -12,7 +12,7 @@ using Connected.Core.EventMessaging;
 namespace Connected.Core.Services.ManageAccount
 {
     /// <summary>
-    /// Each request carries the session ID, the account email, the device ID and AppId1.
+    /// Each request carries the session ID, the account email, the device ID and AppId.
     /// </summary>
     public class ManageAccountService : AuthorizedServiceBase, IManageAccountService
     {
@@ -58,7 +58,7 @@ namespace Connected.Core.Services.ManageAccount
                 deviceID = _deviceIdService.GetDeviceId(),
                 sessionID = sessionResult.SessionId,
                 userName  = accountRequest.UserAccount.EmailAddress,
-				appid = _appConfiguration.AppId1
+				appid = _appConfiguration.AppId
             };
 
             var response = await PostAsync<GetAccountAndDeviceInformationResponse>(ApiConfiguration.GetAccountAndDeviceInformationUrl, r);
@@ -119,7 +119,7 @@ namespace Connected.Core.Services.ManageAccount
                 sessionID =  sessionResult.SessionId,
                 userName  =  accountRequest.UserAccount.EmailAddress,
                 deviceID  =  _deviceIdService.GetDeviceId(),
-				appid = _appConfiguration.AppId1
+				appid = _appConfiguration.AppId
             };
 
             var response = await PostAsync<ManageAccountResponse>(ApiConfiguration.ManageAccountUrl, r);
@@ -158,7 +158,7 @@ namespace Connected.Core.Services.ManageAccount
                 sessionID =  sessionResult.SessionId,
                 userName  =  accountRequest.UserAccount.EmailAddress,
                 deviceID  =  _deviceIdService.GetDeviceId(),
-				appid = _appConfiguration.AppId1
+				appid = _appConfiguration.AppId
             };
 
             var response = await PostAsync<UpdatePushTokenResponse>(ApiConfiguration.PushTokenUpdateUrl, request);
@@ -197,7 +197,7 @@ namespace Connected.Core.Services.ManageAccount
                 sessionID =  sessionId,
                 userName  =  account.EmailAddress,
                 deviceID  =  _deviceIdService.GetDeviceId(),
-				appid = _appConfiguration.AppId1
+				appid = _appConfiguration.AppId
             };
 
             var response = await PostAsync<ManageAccountResponse>(ApiConfiguration.ManageAccountUrl, request);
