@@ -213,7 +213,7 @@ namespace Connected.Tests
             }
 
             public void ClearBackStack(object parameters) { ShowViewModelAndClearBackStack<OnlineViewModel>(parameters); }
-            public void LoginOnlyBackStack(object parameters) { MyCustomRediFuckingRect<OnlineViewModel>(parameters); }
+            public void LoginOnlyBackStack(object parameters) { ShowViewModelWithLoginOnlyBackStack<OnlineViewModel>(parameters); }
         }
 
         [Fact]

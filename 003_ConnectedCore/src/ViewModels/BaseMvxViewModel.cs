@@ -23,10 +23,10 @@ namespace Connected.Core.ViewModels
         protected readonly IMvxMessenger MvxMessenger;
         private readonly IMvxWebBrowserTask _mvxWebBrowserTask;
 
-        private MvxSubscriptionToken _networkEventMessageActionSubscriptionToken1;
-        private MvxSubscriptionToken _reAuthenticateMessageMessageSubscriptionToken1;
-        private MvxSubscriptionToken _httpExceptionSubscriptionToken1;
-        private MvxSubscriptionToken _apiConfigNotLoadedMessageSubscriptionToken1;
+        private MvxSubscriptionToken _networkEventMessageSubscriptionToken;
+        private MvxSubscriptionToken _reAuthenticateMessageSubscriptionToken;
+        private MvxSubscriptionToken _httpExceptionSubscriptionToken;
+        private MvxSubscriptionToken _apiConfigNotLoadedMessageSubscriptionToken;
 
         /// <summary>
         ///  All view models should derive from this one
@@ -46,24 +46,24 @@ namespace Connected.Core.ViewModels
             // single alert instead of one per open view model.
             if (!MvxMessenger.HasSubscriptionsFor<NetworkEventMessage>())
             {
-                _networkEventMessageActionSubscriptionToken1 =
+                _networkEventMessageSubscriptionToken =
                     MvxMessenger.Subscribe<NetworkEventMessage>(NetworkEventMessageAction);
             }
             // View models built with registerForEvents false never take on the sign-in failure
             // alert.
             if (registerForEvents && !MvxMessenger.HasSubscriptionsFor<ReAuthenticateMessage>())
             {
-                _reAuthenticateMessageMessageSubscriptionToken1 =
-                    MvxMessenger.Subscribe<ReAuthenticateMessage>(ReAuthenticateMessageMessage);
+                _reAuthenticateMessageSubscriptionToken =
+                    MvxMessenger.Subscribe<ReAuthenticateMessage>(ReAuthenticateMessageAction);
             }
             if (!MvxMessenger.HasSubscriptionsFor<GeneralHttpExceptionMessage>())
             {
-                _httpExceptionSubscriptionToken1 =
+                _httpExceptionSubscriptionToken =
                     mvxMessenger.Subscribe<GeneralHttpExceptionMessage>(GeneralHttpExceptionMessageAction);
             }
             if (!MvxMessenger.HasSubscriptionsFor<ApiConfigNotLoadedMessage>())
             {
-                _apiConfigNotLoadedMessageSubscriptionToken1 =
+                _apiConfigNotLoadedMessageSubscriptionToken =
                     MvxMessenger.Subscribe<ApiConfigNotLoadedMessage>(ApiConfigNotLoadedMessageAction);
             }
         }
@@ -107,7 +107,7 @@ namespace Connected.Core.ViewModels
         
         }
 
-        private void ReAuthenticateMessageMessage(ReAuthenticateMessage reAuthenticateMessage)
+        private void ReAuthenticateMessageAction(ReAuthenticateMessage reAuthenticateMessage)
         {
             var alertConfig = new AlertConfig()
             {
@@ -175,7 +175,7 @@ namespace Connected.Core.ViewModels
         }
 
 
-        protected void MyCustomRediFuckingRect<TViewModel>(
+        protected void ShowViewModelWithLoginOnlyBackStack<TViewModel>(
      object parameterValuesObject,
      IMvxBundle presentationBundle = null,
      MvxRequestedBy requestedBy = null) where TViewModel : BaseMvxViewModel
@@ -207,11 +207,11 @@ namespace Connected.Core.ViewModels
         /// </summary>
         public async void PerformUpdateCheck()
         {
-            DateTime? lastUpdateCheckResponse = _updateCheckCache.LastUpdateCheck();
+            DateTime? lastUpdateCheck = _updateCheckCache.LastUpdateCheck();
 
             // Limits checks to one per five minutes: a check at 10:00 skips any call before 10:05.
-            if (lastUpdateCheckResponse.HasValue &&
-                (lastUpdateCheckResponse.Value > DateTime.Now.AddMinutes(-5)))
+            if (lastUpdateCheck.HasValue &&
+                (lastUpdateCheck.Value > DateTime.Now.AddMinutes(-5)))
             {
                 return;
             }
@@ -233,10 +233,10 @@ namespace Connected.Core.ViewModels
                 if (updateCheckResponse.IsUpdateAvailable &&
                     (!string.IsNullOrWhiteSpace(updateCheckResponse.UrlMarket)))
                 {
-                    configConfirm.OnConfirm += b =>
+                    configConfirm.OnConfirm += confirmed =>
                     {
-                        // b is false when the user picks "Sluiten".
-                        if (b)
+                        // confirmed is false when the user picks "Sluiten".
+                        if (confirmed)
                         {
                             _mvxWebBrowserTask.ShowWebPage(updateCheckResponse.UrlMarket);
                         }
