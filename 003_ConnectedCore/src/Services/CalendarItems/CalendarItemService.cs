@@ -32,14 +32,14 @@ namespace Connected.Core.Services.CalendarItems
         {
             // A failed session or account lookup yields an empty list rather than null. The
             // caching repository stores that empty list as the month's items.
-            var sessionId = await TryGetSessionId(0);
+            var sessionResult = await TryGetSessionId(0);
 
-            if (!sessionId.Success)
+            if (!sessionResult.Success)
                 return new List<CalendarItem>();
 
-            var getUserAccount = GetUserAccount(0);
+            var accountResult = GetUserAccount(0);
 
-            if (!getUserAccount.Success)
+            if (!accountResult.Success)
                 return new List<CalendarItem>();
 
             var firstDayOfMonth = new DateTime(year, month, 1);
@@ -50,8 +50,8 @@ namespace Connected.Core.Services.CalendarItems
             var request = new CalendaritemsRequest
             {
                 deviceID = _deviceIdService.GetDeviceId(),
-                sessionID = sessionId.SessionId,
-                userName = getUserAccount.UserAccount.EmailAddress,
+                sessionID = sessionResult.SessionId,
+                userName = accountResult.UserAccount.EmailAddress,
                 FilterFromDay = firstDayOfMonth.Day,
                 FilterFromMonth = firstDayOfMonth.Month,
                 FilterFromYear = firstDayOfMonth.Year,
@@ -77,13 +77,11 @@ namespace Connected.Core.Services.CalendarItems
                 // month.
                 if (response.CalendaritemsRespone == CalendaritemsResponseEnum.SessionExpired)
                 {
-                    var reAuthenticationResponse = await ReAuthenticate(retryCount);
+                    var reAuthResult = await ReAuthenticate(retryCount);
 
-                    if (reAuthenticationResponse.Success)
+                    if (reAuthResult.Success)
                     {
-                        var calendarItemsResult = await GetCalendarItems(month, year, retryCount + 1);
-
-                        return calendarItemsResult;
+                        return await GetCalendarItems(month, year, retryCount + 1);
                     }
 
                     // When sign-in fails, the messenger is told so the user can be asked to
@@ -95,7 +93,6 @@ namespace Connected.Core.Services.CalendarItems
             }
             catch (Exception ex)
             {
-                var message = ex.Message;
                 throw ex;
             }
         }

@@ -46,22 +46,22 @@ namespace Connected.Core.Services.ManageAccount
                 return null;
             }
 
-            var accountRequest = GetUserAccount();
-            if (!accountRequest.Success)
+            var accountResult = GetUserAccount();
+            if (!accountResult.Success)
             {
                 _mvxMessenger.Publish(new ApiUnAuthenticatedMessage(this));
                 return null;
             }
         
-            var r = new GetAccountAndDeviceInformationRequest 
+            var request = new GetAccountAndDeviceInformationRequest 
             {
                 deviceID = _deviceIdService.GetDeviceId(),
                 sessionID = sessionResult.SessionId,
-                userName  = accountRequest.UserAccount.EmailAddress,
+                userName  = accountResult.UserAccount.EmailAddress,
 				appid = _appConfiguration.AppId
             };
 
-            var response = await PostAsync<GetAccountAndDeviceInformationResponse>(ApiConfiguration.GetAccountAndDeviceInformationUrl, r);
+            var response = await PostAsync<GetAccountAndDeviceInformationResponse>(ApiConfiguration.GetAccountAndDeviceInformationUrl, request);
 
             // A null response returns null right away, skipping both the retry and the
             // unauthenticated message.
@@ -72,8 +72,8 @@ namespace Connected.Core.Services.ManageAccount
             // execution falls through and the expired response is handled below.
             if(response.Response == Models.ManageAccount.ManageAccountResponseEnum.SessionExpired)
             {
-                var reAuthRequest = await ReAuthenticate(retryCount);
-                if (reAuthRequest.Success)
+                var reAuthResult = await ReAuthenticate(retryCount);
+                if (reAuthResult.Success)
                 {
                     retryCount++;
                     return await GetAccountAndDeviceInformation(retryCount);
@@ -108,21 +108,21 @@ namespace Connected.Core.Services.ManageAccount
             // without publishing the unauthenticated message.
             if (!sessionResult.Success) return null;
 
-            var accountRequest = GetUserAccount();
-            if (!accountRequest.Success) return null;
+            var accountResult = GetUserAccount();
+            if (!accountResult.Success) return null;
         
-            var r = new ManageAccountRequest()
+            var request = new ManageAccountRequest()
             {
                 EnablePush  = pushEnabled,
                 RegistrationID  = _secureStorageService.GetPushToken(),
                 RemoveDevice =  false,
                 sessionID =  sessionResult.SessionId,
-                userName  =  accountRequest.UserAccount.EmailAddress,
+                userName  =  accountResult.UserAccount.EmailAddress,
                 deviceID  =  _deviceIdService.GetDeviceId(),
 				appid = _appConfiguration.AppId
             };
 
-            var response = await PostAsync<ManageAccountResponse>(ApiConfiguration.ManageAccountUrl, r);
+            var response = await PostAsync<ManageAccountResponse>(ApiConfiguration.ManageAccountUrl, request);
             
             if(response == null) return null;
 
@@ -131,8 +131,8 @@ namespace Connected.Core.Services.ManageAccount
             // to the caller and no message is published.
             if(response.Response == Models.ManageAccount.ManageAccountResponseEnum.SessionExpired)
             {
-                var reAuthRequest = await ReAuthenticate(retryCount);
-                if (reAuthRequest.Success)
+                var reAuthResult = await ReAuthenticate(retryCount);
+                if (reAuthResult.Success)
                 {
                     retryCount++;
                     return await UpdatePushPreference(pushEnabled, retryCount);
@@ -149,14 +149,14 @@ namespace Connected.Core.Services.ManageAccount
             // callers of this method always get a result object when these checks fail.
             if (!sessionResult.Success) return new UpdatePushTokenResponse(UpdatePushTokenResponseEnum.SessionExpired);
 
-            var accountRequest = GetUserAccount();
-            if (!accountRequest.Success) return new UpdatePushTokenResponse(UpdatePushTokenResponseEnum.SessionExpired);
+            var accountResult = GetUserAccount();
+            if (!accountResult.Success) return new UpdatePushTokenResponse(UpdatePushTokenResponseEnum.SessionExpired);
         
             var request = new UpdatePushTokenRequest()
             {
                 NewPushToken = pushToken,
                 sessionID =  sessionResult.SessionId,
-                userName  =  accountRequest.UserAccount.EmailAddress,
+                userName  =  accountResult.UserAccount.EmailAddress,
                 deviceID  =  _deviceIdService.GetDeviceId(),
 				appid = _appConfiguration.AppId
             };

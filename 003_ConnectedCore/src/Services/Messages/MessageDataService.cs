@@ -43,14 +43,14 @@ namespace Connected.Core.Services.Messages
         /// </summary>
         private async Task<List<Message>> GetMessages(int skip, int take, int retryCount)
         {
-            var session = await TryGetSessionId(0);
-            if ( !session.Success )
+            var sessionResult = await TryGetSessionId(0);
+            if ( !sessionResult.Success )
             {
                 return new List<Message>();
             }
 
-            var userAccount = GetUserAccount(0);
-            if (!userAccount.Success)
+            var accountResult = GetUserAccount(0);
+            if (!accountResult.Success)
             {
                 return new List<Message>();
             }
@@ -60,8 +60,8 @@ namespace Connected.Core.Services.Messages
                 deviceID = _deviceIdService.GetDeviceId(),
                 length = take.ToString(),
                 offset = skip.ToString(),
-                sessionID = session.SessionId,
-                userName = userAccount.UserAccount.EmailAddress
+                sessionID = sessionResult.SessionId,
+                userName = accountResult.UserAccount.EmailAddress
             };
 
             var response = await PostAsync<MessageListResponse>( ApiConfiguration.MessageServiceUrl, request );
@@ -81,8 +81,8 @@ namespace Connected.Core.Services.Messages
                 // The retry count is passed so the base class can decide whether another sign-in
                 // is allowed; each retry adds one, so the recursion only continues while
                 // ReAuthenticate keeps succeeding.
-                var isSuccessfull = await ReAuthenticate(retryCount);
-                if (isSuccessfull.Success)
+                var reAuthResult = await ReAuthenticate(retryCount);
+                if (reAuthResult.Success)
                 {
                     // Starts the whole request again so the new session id is read from storage.
                     return await GetMessages(skip, take, retryCount + 1);

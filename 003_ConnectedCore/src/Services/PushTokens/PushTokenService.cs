@@ -26,12 +26,12 @@ namespace Connected.Core.Services.PushTokens
             // the new-token flag is not used here.
             _secureStorageService.SetNewPushToken(deviceTokenString, out isNewPushToken);
 
-            var _parameterCacheService = Mvx.Resolve<IParameterCacheService>();
+            var parameterCacheService = Mvx.Resolve<IParameterCacheService>();
             // Without a loaded API configuration there is no endpoint to send to; UpdatePushToken
             // can resend the stored token later.
-            if (!_parameterCacheService.ApiConfigurationLoaded) return;
-            var _manageAccountService = Mvx.Resolve<IManageAccountService>();
-            var updatePushTokenResponse = await _manageAccountService.UpdatePushToken(deviceTokenString);
+            if (!parameterCacheService.ApiConfigurationLoaded) return;
+            var manageAccountService = Mvx.Resolve<IManageAccountService>();
+            await manageAccountService.UpdatePushToken(deviceTokenString);
 
         }
 
@@ -42,10 +42,9 @@ namespace Connected.Core.Services.PushTokens
             // A null, empty or whitespace token means none was received yet, so nothing is sent.
             if (string.IsNullOrWhiteSpace(currentDeviceTokenString)) return;
 
-            var _manageAccountService = Mvx.Resolve<IManageAccountService>();
+            var manageAccountService = Mvx.Resolve<IManageAccountService>();
 
-            var updatePushTokenResponse =
-                await _manageAccountService.UpdatePushToken(currentDeviceTokenString);
+            await manageAccountService.UpdatePushToken(currentDeviceTokenString);
         }
     }
 }
