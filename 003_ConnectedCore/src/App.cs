@@ -71,12 +71,11 @@ namespace Connected.Core
             {
                 var configService = Mvx.Resolve<IApiConfigurationService>();
                 var loaded = await configService.LoadAndSetBaseUrlFromConfig();
-                var result = loaded;
 
                 var parameterService = Mvx.Resolve<IParameterCacheService>();
-                parameterService.ApiConfigurationLoaded = result;
+                parameterService.ApiConfigurationLoaded = loaded;
 
-                return result;
+                return loaded;
             }
             catch (Exception)
             {

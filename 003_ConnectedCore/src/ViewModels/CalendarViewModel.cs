@@ -126,8 +126,8 @@ namespace Connected.Core.ViewModels
             // This must come before the assignment below, because the CalendarItemsForDay setter
             // reads DateToShow.
             SetDateToShow(dt);
-            var rsult = await _calendarItemCachedRepositoryService.GetCalendarItemsForMonth(dt.Year, dt.Month);
-            var calendarItems = rsult ?? new List<CalendarItem>();
+            var result = await _calendarItemCachedRepositoryService.GetCalendarItemsForMonth(dt.Year, dt.Month);
+            var calendarItems = result ?? new List<CalendarItem>();
             // The whole month is fetched and then narrowed to items between dt and dt, giving just
             // that one day.
             var filteredCalendarItems = CalendarItemFilters.WithDateBetween(calendarItems, dt, dt);

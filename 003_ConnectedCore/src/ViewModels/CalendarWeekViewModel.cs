@@ -124,8 +124,7 @@ namespace Connected.Core.ViewModels
         /// </summary>
         private async void ReloadCalendarItems()
         {
-            var ci = await GetCalendarItemsForEntireWeek();
-            CalendarItemsForSelectedWeek = ci;
+            CalendarItemsForSelectedWeek = await GetCalendarItemsForEntireWeek();
             // The day list is always filtered from the week list, so it never triggers a separate
             // cache call.
             CalendarItemsForSelectedDate = CalendarItemsForSelectedWeek.WithDateBetween(DateToShow, DateToShow).ToList();
@@ -157,8 +156,7 @@ namespace Connected.Core.ViewModels
             // LastDayInWeek.Year.
             if (FirstDayInWeek.Month != LastDayInWeek.Month)
             {
-                var cic = await _calendarItemCachedRepositoryService.GetCalendarItemsForMonth(LastDayInWeek.Year,LastDayInWeek.Month);
-                    optionalNextMonthItems = cic;
+                optionalNextMonthItems = await _calendarItemCachedRepositoryService.GetCalendarItemsForMonth(LastDayInWeek.Year,LastDayInWeek.Month);
             }
             foreach (var optionalNextMonthItem in optionalNextMonthItems)
             {

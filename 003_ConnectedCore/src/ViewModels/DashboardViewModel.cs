@@ -62,7 +62,7 @@ namespace Connected.Core.ViewModels
         {
             base.Start();
             // Reads the device id. The result is not used here.
-            var deviceId = _deviceIdService.GetDeviceId();
+            _deviceIdService.GetDeviceId();
         }
 
         private async void DirectLoginAuthenticate()

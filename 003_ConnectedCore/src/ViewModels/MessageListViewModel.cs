@@ -110,9 +110,9 @@ namespace Connected.Core.ViewModels
             }
         }
 
-        private void ViewMessageCommandExecute(Message o)
+        private void ViewMessageCommandExecute(Message message)
         {
-            ShowViewModel<OnlineViewModel>(new WebViewParameters() { Title = "Bericht", UrlToShow = o.URL, HideTitleWhenPossible = true, OptionalLoadingMessage = "Bericht laden", OptionalTitleIconType = TitleIconType.Message });
+            ShowViewModel<OnlineViewModel>(new WebViewParameters() { Title = "Bericht", UrlToShow = message.URL, HideTitleWhenPossible = true, OptionalLoadingMessage = "Bericht laden", OptionalTitleIconType = TitleIconType.Message });
         }
 
         private void RefreshMessagesCommand()
@@ -125,8 +125,7 @@ namespace Connected.Core.ViewModels
 
                 // Assigning a fresh empty list raises the change so the view clears. The merge in
                 // LoadMessages then starts from nothing rather than duplicating the old items.
-                var tempList = new List<Message>();
-                Messages = tempList;
+                Messages = new List<Message>();
                 allMessagesLoaded = false;
 
                 LoadMessages(0, MessageCountToLoad);
@@ -223,9 +222,7 @@ namespace Connected.Core.ViewModels
         /// </summary>
         private async void LoadMessages(int skip, int take)
         {
-            List<Message> messages = null;
-            
-            messages = await _messageDataService.GetMessages(skip, take);
+            var messages = await _messageDataService.GetMessages(skip, take);
 
             if (messages != null)
             {
