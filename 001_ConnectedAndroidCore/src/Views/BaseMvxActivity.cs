@@ -15,8 +15,8 @@ namespace Connected.Android.Core.Views
         public void SetPageTitleFont(int id, string fontName)
         {
             TextView titleText = FindViewById<TextView>(id);
-            Typeface calibriFont = Typeface.CreateFromAsset(BaseContext.Assets, fontName);
-            titleText.SetTypeface(calibriFont, TypefaceStyle.Normal);
+            Typeface titleFont = Typeface.CreateFromAsset(BaseContext.Assets, fontName);
+            titleText.SetTypeface(titleFont, TypefaceStyle.Normal);
         }
 
         public void SetPageTitle(int id, string title)

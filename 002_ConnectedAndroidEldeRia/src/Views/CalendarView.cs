@@ -124,8 +124,7 @@ namespace Connected.Android.EldeRia.Views
 
         private void Calendar_SelectedDatesChanged(object sender, RadCalendarView.SelectedDatesChangedEventArgs args)
         {
-            var handler = args;
-            var newSelectionCollection = handler.P0.NewSelection();
+            var newSelectionCollection = args.P0.NewSelection();
 
             // A selection that only clears dates has an empty new selection and loads nothing.
             if (newSelectionCollection.Count > 0)

@@ -95,13 +95,13 @@ namespace Connected.Android.EldeRia.Views
 
         private void SetSettingsIconColor()
         {
-            var d = Resources.GetDrawable(Resource.Drawable.icon_tandwiel);
+            var settingsIcon = Resources.GetDrawable(Resource.Drawable.icon_tandwiel);
             var white = Resources.GetColor(Resource.Color.white);
             // SrcAtop tints the gear icon white while keeping its transparent areas.
-            d.SetColorFilter(white, PorterDuff.Mode.SrcAtop);
+            settingsIcon.SetColorFilter(white, PorterDuff.Mode.SrcAtop);
 
             var settingsView = FindViewById<TextView>(Resource.Id.btn_settings);
-            settingsView.SetBackgroundDrawable(d);
+            settingsView.SetBackgroundDrawable(settingsIcon);
         }
 
         private void SetButtonDisabledState(int id, bool enabled)
