@@ -7,52 +7,52 @@ namespace Connected.Core.Configurations
 
         public static string AuthenticationServiceUrl
         {
-            get { return string.Format("{0}", "REST/v2/AuthenticateService/AuthenticateUser"); }
+            get { return "REST/v2/AuthenticateService/AuthenticateUser"; }
         }
 
         public static string MessageServiceUrl
         {
-            get { return string.Format("{0}", "REST/v3/MessageService/GetMessages"); }
+            get { return "REST/v3/MessageService/GetMessages"; }
         }
 
         public static string ContactsServiceUrl
         {
-            get { return string.Format("{0}", "REST/v2/DataRetrieveService/GetContacts"); }
+            get { return "REST/v2/DataRetrieveService/GetContacts"; }
         }
 
         public static string CalendarItemsServiceUrl
         {
-            get { return string.Format("{0}", "REST/v3/CalendarItemService/GetCalendarItems"); }
+            get { return "REST/v3/CalendarItemService/GetCalendarItems"; }
         }
 
         public static string GetAccountAndDeviceInformationUrl
         {
-            get { return string.Format("{0}", "REST/v2/AuthenticateService/GetAccountAndDeviceInformation"); }
+            get { return "REST/v2/AuthenticateService/GetAccountAndDeviceInformation"; }
         }
 
         public static string PushTokenUpdateUrl
         {
-            get { return string.Format("{0}", "REST/v3/PushTokenService/UpdatePushToken"); }
+            get { return "REST/v3/PushTokenService/UpdatePushToken"; }
         }
 
         public static string ManageAccountUrl
         {
-            get { return string.Format("{0}", "REST/v2/AuthenticateService/ManageAccount"); }
+            get { return "REST/v2/AuthenticateService/ManageAccount"; }
         }
 
         public static string MessageServiceDeleteMessageUrl
         {
-            get { return string.Format("{0}", "REST/v3/MessageService/DeleteMessage"); }
+            get { return "REST/v3/MessageService/DeleteMessage"; }
         }
 
         public static string ParameterServiceUrl
         {
-            get { return string.Format("{0}", "REST/v1/ParameterService/GetParametersForApplication"); }
+            get { return "REST/v1/ParameterService/GetParametersForApplication"; }
         }
 
         public static string UpdateCheckServiceUrl
         {
-            get { return string.Format("{0}", "REST/v3/UpdateCheck/Check"); }
+            get { return "REST/v3/UpdateCheck/Check"; }
         }
     }
 }
