@@ -165,8 +165,7 @@ namespace Connected.Android.Core.Caching
             {
                 _preferences = PreferenceManager.GetDefaultSharedPreferences(Application.Context);
                 // Defaults to false when the flag has never been written.
-                var returnValue = _preferences.GetBoolean(ApiConfigurationLoadedKey, false);
-                return returnValue;
+                return _preferences.GetBoolean(ApiConfigurationLoadedKey, false);
             }
             set
             {

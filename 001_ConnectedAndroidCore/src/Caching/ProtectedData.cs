@@ -38,8 +38,7 @@ namespace Connected.Android.Core.Caching
 
             try
             {
-                var returnValue = _preferences.GetString(key, null);
-                return returnValue;
+                return _preferences.GetString(key, null);
             }
             catch
             {

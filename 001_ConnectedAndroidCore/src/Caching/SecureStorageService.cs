@@ -107,8 +107,7 @@ namespace Connected.Android.Core.Caching
         public string GetPushToken()
         {
             var protectedData = new ProtectedData();
-            var existingPushToken = protectedData.Unprotect(PushTokenCacheKey);
-            return existingPushToken;
+            return protectedData.Unprotect(PushTokenCacheKey);
         }
 
         public bool GetPushTokenNeedsUpdateToApi()

@@ -23,9 +23,7 @@ namespace Connected.Android.Core.Caching
 
             // long.Parse uses the current culture and throws on a malformed value; DateTimeKind is
             // lost, so the result is Unspecified.
-            var cachedValue = new DateTime(long.Parse(cachedValueString));
-
-            return cachedValue;
+            return new DateTime(long.Parse(cachedValueString));
         }
 
         public void SetLastUpdateCheck(DateTime value)

@@ -22,15 +22,12 @@ namespace Connected.Android.Core.Helpers
             // stable.
             var deviceUuid = new Java.Util.UUID(androidId.GetHashCode(), ((long)tmDevice.GetHashCode() << 32) | tmSerial.GetHashCode());
 
-            var uuid = deviceUuid.ToString();
-
-            return uuid;
+            return deviceUuid.ToString();
         }
 
         public string GetDeviceOsVersion()
         {
-            var version = global::Android.OS.Build.VERSION.Release;
-            return version;
+            return global::Android.OS.Build.VERSION.Release;
         }
 
         public string GetDeviceName()

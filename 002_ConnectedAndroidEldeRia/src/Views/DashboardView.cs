@@ -61,8 +61,7 @@ namespace Connected.Android.EldeRia.Views
         {
             // Divides by the screen density; at density 2.0, 300 px becomes 150 dp, and the
             // fraction is truncated.
-            var dp = (int)(pixelValue / Resources.DisplayMetrics.Density);
-            return dp;
+            return (int)(pixelValue / Resources.DisplayMetrics.Density);
         }
 
         private void VmOnPropertyChanged(object sender, PropertyChangedEventArgs propertyChangedEventArgs)

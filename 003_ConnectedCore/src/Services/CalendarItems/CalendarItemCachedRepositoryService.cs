@@ -71,9 +71,7 @@ namespace Connected.Core.Services.CalendarItems
             if (HasValidKey(key))
             {
                 // Items match on the calendar date of StartEventDate. The time of day is ignored.
-                var result = this[key].Where(x => x.StartEventDate.Date == date).ToList();
-
-                return result;
+                return this[key].Where(x => x.StartEventDate.Date == date).ToList();
             }
             else
             {
@@ -93,9 +91,7 @@ namespace Connected.Core.Services.CalendarItems
                     RequestPending(this, new ShowLoaderEvent(false));
                 }
 
-                var response = calendarResult.Where(x => x.StartEventDate.Date == date).ToList();
-
-                return response;
+                return calendarResult.Where(x => x.StartEventDate.Date == date).ToList();
             }
         }
 

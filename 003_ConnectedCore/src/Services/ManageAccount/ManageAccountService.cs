@@ -88,12 +88,10 @@ namespace Connected.Core.Services.ManageAccount
                 _mvxMessenger.Publish(new ApiUnAuthenticatedMessage(this));
             }
 
-            var result= new AccountDeviceInfo 
-                { 
-                    PushEnabled = response.EnablePush 
-                }; 
-
-            return result;
+            return new AccountDeviceInfo
+            {
+                PushEnabled = response.EnablePush
+            };
         }
 
         public async Task<ManageAccountResponse> UpdatePushPreference(bool pushEnabled)
@@ -200,9 +198,7 @@ namespace Connected.Core.Services.ManageAccount
 				appid = _appConfiguration.AppId
             };
 
-            var response = await PostAsync<ManageAccountResponse>(ApiConfiguration.ManageAccountUrl, request);
-
-            return response;
+            return await PostAsync<ManageAccountResponse>(ApiConfiguration.ManageAccountUrl, request);
         }
     }
 }

@@ -32,8 +32,7 @@ namespace Connected.Core.Services.ParameterServices
         
         public async Task<List<YouConnectParameter>> GetAllConnectedParameters()
         {
-            var response = await GetAsync<List<YouConnectParameter>>( _parameterServiceUrl );
-            return response;
+            return await GetAsync<List<YouConnectParameter>>( _parameterServiceUrl );
         }
 
         /// <summary>

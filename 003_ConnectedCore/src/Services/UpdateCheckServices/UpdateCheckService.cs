@@ -25,8 +25,7 @@ namespace Connected.Core.Services.UpdateCheckServices
                 DeviceQueryStringInfoHelper.AppendDeviceAndAppInformationToQueryString(
                     ApiConfiguration.UpdateCheckServiceUrl);
 
-            var updateCheckResponse = await GetAsync<UpdateCheckResponse>(urlWithQueryString);
-            return updateCheckResponse;
+            return await GetAsync<UpdateCheckResponse>(urlWithQueryString);
         }
     }
 }
